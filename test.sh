@@ -7,7 +7,7 @@ check() { if [ "$2" = "$3" ]; then pass=$((pass+1)); else fail=$((fail+1)); echo
 
 # a. The package is there: msiexec is started once, in the exe's folder.
 touch out/$msi
-(cd out && mono Program.exe >$log)
+(cd stubs && mono ../out/Program.exe >$log)
 for i in $(seq 100); do grep -q msiexec $log && break; sleep 0.1; done
 check a "$(cat $log)" "msiexec /i $msi REINSTALL=ALL REINSTALLMODE=vamus in $PWD/out"
 

@@ -12,8 +12,7 @@ namespace AnyFormStarter
         {
             string setupName = (Environment.Is64BitOperatingSystem ? "AnyFormSetup_ver6.1_x64" : "AnyFormSetup_ver6.1_x86");
             string setupMsi = setupName + ".msi";
-            // Checked against the current directory, not the executable's folder.
-            if (!File.Exists(setupMsi))
+            if (!File.Exists(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), setupMsi)))
             {
                 MessageBox.Show(setupMsi + " が存在しません。", "AnyFormStarter", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
